@@ -1,0 +1,15 @@
+/*
+ * Posts an upsell event, serializing the held upsale record as the JSON body.
+ */
+using System.Net.Http;
+using Arbus.Network;
+using WaiterCloudClient.Models;
+
+namespace WaiterCloudClient.Network.Endpoints;
+
+internal class PostUpsaleEndpoint : ApiEndpoint
+{
+    private UpsaleDto _upsale;
+
+    public override HttpContent CreateContent() => ToJson(_upsale);
+}

@@ -1,0 +1,26 @@
+/*
+ * Configures the HTTP client context that every endpoint runs through: it fixes the base address
+ * that relative endpoint paths resolve against and adds the constant API key to each request.
+ */
+using System;
+using System.Net.Http.Headers;
+using Arbus.Network;
+
+namespace WaiterCloudClient.Network.HttpContexts;
+
+internal class WaiterCloudHttpClientContext : HttpClientContext
+{
+    private const string _waiterCloudUrl = "https://waiter-cloud.example/";
+    private const string _waiterCloudApiKey = "<waiter-cloud-api-key>";
+        
+    public WaiterCloudHttpClientContext(INativeHttpClient httpClientHandler) : base(httpClientHandler)
+    {
+    }
+
+    public override Uri GetBaseUri() => new Uri(_waiterCloudUrl);
+
+    protected override void AddHeaders(HttpRequestHeaders headers)
+    {
+        headers.Add("Authorization", _waiterCloudApiKey);
+    }
+}
