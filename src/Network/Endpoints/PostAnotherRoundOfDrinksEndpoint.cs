@@ -11,5 +11,10 @@ internal class PostAnotherRoundOfDrinksEndpoint : ApiEndpoint
 {
     private AnotherRoundOfDrinksEventDto _dto;
 
+    public PostAnotherRoundOfDrinksEndpoint(AnotherRoundOfDrinksEventDto dto) : base(HttpMethod.Post, "another-round-of-drinks-events")
+    {
+        _dto = dto;
+    }
+
     public override HttpContent CreateContent() => ToJson(_dto);
 }

@@ -12,5 +12,10 @@ internal class PostFoodPairingsConfigurationEndpoint : ApiEndpoint
 {
     private FoodPairingsConfigurationDto _configurationDto;
 
+    public PostFoodPairingsConfigurationEndpoint(FoodPairingsConfigurationDto configurationDto) : base(HttpMethod.Post, $"food-pairings-config?departmentId={configurationDto.DepartmentId}&terminalsGroupId={configurationDto.TerminalsGroupId}")
+    {
+        _configurationDto = configurationDto;
+    }
+
     public override HttpContent CreateContent() => ToJson(_configurationDto);
 }

@@ -13,6 +13,11 @@ internal class PostOrderEndpoint : ApiEndpoint<object>
 {
     private OrderDto _order;
 
+    public PostOrderEndpoint(OrderDto order) : base(HttpMethod.Post, "orders")
+    {
+        _order = order;
+    }
+
     public override HttpContent CreateContent() => ToJson(_order);
 
     protected override StringContent ToJson(object value)

@@ -11,5 +11,10 @@ internal class PostUpsaleEndpoint : ApiEndpoint
 {
     private UpsaleDto _upsale;
 
+    public PostUpsaleEndpoint(UpsaleDto upsale) : base(HttpMethod.Post, "upsales")
+    {
+        _upsale = upsale;
+    }
+
     public override HttpContent CreateContent() => ToJson(_upsale);
 }

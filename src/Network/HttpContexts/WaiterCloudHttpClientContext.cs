@@ -1,6 +1,7 @@
 /*
  * Configures the HTTP client context that every endpoint runs through: it fixes the base address
- * that relative endpoint paths resolve against and adds the constant API key to each request.
+ * that relative endpoint paths resolve against and adds the API key to each request, each taken from
+ * WAITER_CLOUD_URL and WAITER_CLOUD_API_KEY in the environment, or from the constants when unset.
  */
 using System;
 using System.Net.Http.Headers;
@@ -17,10 +18,10 @@ internal class WaiterCloudHttpClientContext : HttpClientContext
     {
     }
 
-    public override Uri GetBaseUri() => new Uri(_waiterCloudUrl);
+    public override Uri GetBaseUri() => new Uri(Environment.GetEnvironmentVariable("WAITER_CLOUD_URL") ?? _waiterCloudUrl);
 
     protected override void AddHeaders(HttpRequestHeaders headers)
     {
-        headers.Add("Authorization", _waiterCloudApiKey);
+        headers.Add("Authorization", Environment.GetEnvironmentVariable("WAITER_CLOUD_API_KEY") ?? _waiterCloudApiKey);
     }
 }
