@@ -89,7 +89,7 @@ public class WaiterCloudServiceTests
         _httpClient.Body = JsonConvert.SerializeObject(FoodPairings());
         var configuration = await _service.GetFoodPairingsMasterConfiguration(_departmentId, _terminalsGroupId);
         Assert.Equal(_httpClient.Body, JsonConvert.SerializeObject(configuration));
-        Assert.Equal(HttpMethod.Get, _httpClient.Request.Method);
+        AssertRequest(HttpMethod.Get, $"food-pairings-config?departmentId={_departmentId}&terminalsGroupId={_terminalsGroupId}", null);
     }
 
     [Fact]
@@ -98,8 +98,7 @@ public class WaiterCloudServiceTests
         List<CategoryDto> expected = [new(Guid.NewGuid(), "Drinks"), new(Guid.NewGuid(), "Food")];
         _httpClient.Body = JsonConvert.SerializeObject(expected);
         Assert.Equal(expected, await _service.GetProductCategoriesMasterConfiguration<List<CategoryDto>>(_departmentId));
-        Assert.Equal($"http://localhost:5080/product-categories-config?departmentId={_departmentId}",
-            _httpClient.Request.RequestUri.ToString());
+        AssertRequest(HttpMethod.Get, $"product-categories-config?departmentId={_departmentId}", null);
     }
 
     // Only a failure is logged: a missing configuration is a plain null.
