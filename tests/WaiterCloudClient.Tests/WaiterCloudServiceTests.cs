@@ -19,6 +19,8 @@ public class WaiterCloudServiceTests
     private static readonly Guid _departmentId = Guid.NewGuid();
     private static readonly Guid _terminalsGroupId = Guid.NewGuid();
     private static readonly ProductDto _beer = new(Guid.NewGuid(), "Beer");
+    private static readonly string _foodPairingsAddress =
+        $"food-pairings-config?departmentId={_departmentId}&terminalsGroupId={_terminalsGroupId}";
 
     private readonly RecordingHttpClient _httpClient = new();
     private readonly FakeLogger<WaiterCloudService> _logger = new();
@@ -63,8 +65,7 @@ public class WaiterCloudServiceTests
     {
         var configuration = FoodPairings();
         await _service.SendFoodPairingsConfiguration(configuration);
-        AssertRequest(HttpMethod.Post, $"food-pairings-config?departmentId={_departmentId}&terminalsGroupId={_terminalsGroupId}",
-            JsonConvert.SerializeObject(configuration));
+        AssertRequest(HttpMethod.Post, _foodPairingsAddress, JsonConvert.SerializeObject(configuration));
     }
 
     [Fact]
@@ -89,7 +90,7 @@ public class WaiterCloudServiceTests
         _httpClient.Body = JsonConvert.SerializeObject(FoodPairings());
         var configuration = await _service.GetFoodPairingsMasterConfiguration(_departmentId, _terminalsGroupId);
         Assert.Equal(_httpClient.Body, JsonConvert.SerializeObject(configuration));
-        AssertRequest(HttpMethod.Get, $"food-pairings-config?departmentId={_departmentId}&terminalsGroupId={_terminalsGroupId}", null);
+        AssertRequest(HttpMethod.Get, _foodPairingsAddress, null);
     }
 
     [Fact]
