@@ -7,11 +7,8 @@
  * and can run in any order.
  */
 using System;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Arbus.Network;
 using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
 using WaiterCloudClient.Models;
 using WaiterCloudClient.Network.Endpoints;
 using WaiterCloudClient.Network.HttpContexts;
